@@ -82,6 +82,7 @@ public class withingamescript : MonoBehaviour {
 
 				mainpanel.SetActive(true);
 				winpanel.SetActive(true);
+				check=true;
 				if(adbool)
 				{	//get ad
 					adbool=false;
@@ -100,9 +101,9 @@ public class withingamescript : MonoBehaviour {
     	while(timer>0)
 		{
 			yield return new WaitForSeconds(1);
-			// Pausing skips the decrement but the loop keeps waiting, and it ends once timer
-			// reaches 0.
-			if (!RCC_UIController.pausing)
+			// Pausing or a win skips the decrement but the loop keeps waiting, and it ends once
+			// timer reaches 0.
+			if (!RCC_UIController.pausing && !check)
 			timer--;
         	timertext.text=""+timer;
 		}

@@ -110,9 +110,9 @@ public class GameTests
 		var points = PlayerPrefs.GetInt("points");
 		Assert.EndsWith("checkpoints 1, timer 25, car, checkpoint, checkpoint\n", Play("drive"));
 		Assert.Equal(points + 1, PlayerPrefs.GetInt("points"));
-		var won = Play("drive", "drive", "wait 1");
+		var won = Play("drive", "drive", "wait 40");
 		Assert.Equal(2, won.Split("ad: Heyzap").Length);
-		Assert.EndsWith("mainpanel, winpanel, checkpoints 3, timer 34, car\n", won);
+		Assert.EndsWith("mainpanel, winpanel, checkpoints 3, timer 35, car\n", won);
 		Assert.True(CarStopped());
 		Assert.EndsWith("checkpoints 0, timer 19, car, checkpoint, checkpoint, checkpoint\n", Play("click restrartlevel", "wait 1"));
 		Assert.False(CarStopped());
