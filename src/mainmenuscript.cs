@@ -6,7 +6,7 @@ public class mainmenuscript : MonoBehaviour {
 
 	// Use this for initialization
 	public GameObject wheel;
-	AudioSource ali;
+	AudioSource asource;
 	public GameObject quitpanel;
 	public AudioClip click;
 	public GameObject panelbtn;
@@ -14,7 +14,7 @@ public class mainmenuscript : MonoBehaviour {
 	
 		// Resets time scale here, since a scene left while paused could carry a changed value.
 		Time.timeScale = 1;
-		ali = GetComponent<AudioSource>();
+		asource = GetComponent<AudioSource>();
 		panelbtn.SetActive(false);
 		quitpanel.SetActive(false);
 	}
@@ -38,7 +38,7 @@ public class mainmenuscript : MonoBehaviour {
 	public void wheelbtn()
 	{
 	
-		ali.PlayOneShot(click);
+		asource.PlayOneShot(click);
 		panelbtn.SetActive(true);
 	
 	}
