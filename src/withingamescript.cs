@@ -33,7 +33,7 @@ public class withingamescript : MonoBehaviour {
 		// shared static.
 		timer = givetime;
 		check = false;
-		StartCoroutine(example());
+		StartCoroutine(countdown());
 		losepanel.SetActive(false);
 		Time.timeScale = 1;
 		pausepanel.SetActive(false);
@@ -96,7 +96,7 @@ public class withingamescript : MonoBehaviour {
 	
 
 	}
-	IEnumerator example() 
+	IEnumerator countdown() 
 	{ 
     	while(timer>0)
 		{
