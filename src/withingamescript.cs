@@ -77,7 +77,7 @@ public class withingamescript : MonoBehaviour {
 		// A timeout sets check, so a win cannot follow a loss.
 		if(check==false)
 		{
-			if(CheckPointCodeTracks.flagtotal>=(flagtoget))
+			if(CheckPointCodeTracks.flagtotal>=flagtoget)
 			{
 
 				mainpanel.SetActive(true);
